@@ -535,7 +535,12 @@ namespace ALVIRIO.SDK.PrinterDevice
 		/// <summary>
 		/// The process is successful
 		/// </summary>
-		SUCCESS = 0
+		SUCCESS = 0,
+
+		/// <summary>
+		/// The process is successful; DisplayAPI's name for SUCCESS.
+		/// </summary>
+		ERR_SUCCESS = SUCCESS
 	}
 
 	/// <summary>
