@@ -206,11 +206,11 @@ namespace PrinterInterop
       public static extern void RegisterSmartLabelFormat(uint field0, string field1, string field2, string field3, int field4, uint field5, uint field6, string field7);
 
     /// <summary>
-    /// A byte[] passed by ref is marshalled as a pointer to an array pointer, and native changes to
-    /// its contents are not copied back into the managed array.
+    /// The byte[] is passed as a pointer to its first element and pinned for the call, so the bytes
+    /// the native side writes land in the caller's array.
     /// </summary>
     [DllImport("SPSWL_API.dll", EntryPoint = "#45", CharSet = CharSet.Unicode)]
-      public static extern void ReadFileBytes(string str, ref byte[] field1, long field2);
+      public static extern void ReadFileBytes(string str, [In, Out] byte[] field1, long field2);
 
     [DllImport("SPSWL_API.dll", EntryPoint = "#46", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
       public static extern void DeleteSmartLabelFile(string field0);

@@ -249,9 +249,10 @@ namespace ALVIRIO.SDK.PrinterDevice
         /// </summary>
         private int OnBarcodeData(IntPtr lparam)
         {
-            // Reads the field without locking it, so a subscriber removed at the same moment may
-            // still receive this scan.
-            if(barcodeDataHandlers != null)
+            // Reads the field once without locking it, so a subscriber removed at the same moment
+            // may still receive this scan.
+            BarcodeDataCallbackHandler handlers = barcodeDataHandlers;
+            if(handlers != null)
             {
                 if(reportMissingHandler == false)
                 {
@@ -276,7 +277,7 @@ namespace ALVIRIO.SDK.PrinterDevice
                 }
 
                 // Any exception a handler throws goes back across the native boundary.
-                barcodeDataHandlers(new BarcodeData() { length = param.Size, data = buffer, reserved = param.Flags });
+                handlers(new BarcodeData() { length = param.Size, data = buffer, reserved = param.Flags });
             }
             else
             {
