@@ -110,39 +110,40 @@ namespace ALVIRIO.SDK.PrinterDevice
             }
             ErrorCode ret = ErrorCode.ERR_ABORT;
             data = "";
-            byte[] data1, data2;
+            byte[] readBuffer, asciiBytes;
             try
             {
                 i = 0;
                 // The starting capacity of the receive buffer. The callee takes the array by ref,
                 // so it can hand back an array of another size.
                 readSize = 4096;
-                data1 = new byte[readSize];
-                ret = _statusAPI.DirectIOEx(cmd, ref data1, timeout, true, option);
-                // The length is re-read after the call because data1 may have been replaced. The
-                // copy below then covers exactly the returned bytes.
-                readSize = (uint)data1.Length;
+                readBuffer = new byte[readSize];
+                ret = _statusAPI.DirectIOEx(cmd, ref readBuffer, timeout, true, option);
+                // The length is re-read after the call because readBuffer may have been replaced.
+                // The copy below then covers exactly the returned bytes.
+                readSize = (uint)readBuffer.Length;
 
                 if (ret == ErrorCode.ERR_SUCCESS)
                 {
-                    data2 = new byte[readSize];
+                    asciiBytes = new byte[readSize];
                     // The post-decrement runs the body readSize times with i going 0..readSize-1.
                     // Comparing first keeps the unsigned counter from wrapping below zero in the
                     // test.
                     while (readSize-- > 0)
                     {
                         // The i + 1 bound check stops a lone 0x10 in the last byte from reading
-                        // past the array. When a pair matches, both bytes are overwritten in data1
-                        // itself. The next pass then copies the second one unchanged as 0x5F.
-                        if (data1[i] == 0x10 && i + 1 < data1.Length && data1[i + 1] == 0x32)
+                        // past the array. When a pair matches, both bytes are overwritten in
+                        // readBuffer itself. The next pass then copies the second one unchanged as
+                        // 0x5F.
+                        if (readBuffer[i] == 0x10 && i + 1 < readBuffer.Length && readBuffer[i + 1] == 0x32)
                         {
-                            data1[i] = 0x5F;
-                            data1[i + 1] = 0x5F;
+                            readBuffer[i] = 0x5F;
+                            readBuffer[i + 1] = 0x5F;
                         }
-                        data2[i] = data1[i];
+                        asciiBytes[i] = readBuffer[i];
                         i++;
                     }
-                    data = System.Text.Encoding.ASCII.GetString(data2);
+                    data = System.Text.Encoding.ASCII.GetString(asciiBytes);
                 }
 
             }
