@@ -187,9 +187,9 @@ namespace PrinterInterop
     /// numbering in SPSWL_API.dll rather than on names; they take no handle.
     /// </summary>
     [DllImport("SPSWL_API.dll", EntryPoint = "#40", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-      public static extern bool IsSmartLabelFileValid(string field0);
+      public static extern bool IsSmartLabelFileValid(string fileName);
     [DllImport("SPSWL_API.dll", EntryPoint = "#41", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-      public static extern bool IsPrintFileValid(string field0);
+      public static extern bool IsPrintFileValid(string fileName);
     /// <summary>
     /// This entry and the ones that follow without a CallingConvention use the platform default,
     /// stdcall, unlike the Cdecl ordinals around them.
@@ -213,7 +213,7 @@ namespace PrinterInterop
       public static extern void ReadFileBytes(string str, [In, Out] byte[] field1, long field2);
 
     [DllImport("SPSWL_API.dll", EntryPoint = "#46", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-      public static extern void DeleteSmartLabelFile(string field0);
+      public static extern void DeleteSmartLabelFile(string fileName);
 
     [DllImport("SPSWL_API.dll", EntryPoint = "#48", CharSet = CharSet.Unicode)]
       public static extern void LoadSmartLabelFile(string src);
