@@ -36,8 +36,7 @@ namespace ALVIRIO.SDK.PrinterDevice
         /// Multicast delegate behind BarcodeDataCallback; add and remove are synchronized on the
         /// instance.
         /// </summary>
-        private BarcodeDataCallbackHandler 
-          barcodeDataHandlers; 
+        private BarcodeDataCallbackHandler barcodeDataHandlers;
 
         /// <summary>
         /// Stops the missing-handler warning from repeating on every scan; it is set again once a
@@ -262,7 +261,7 @@ namespace ALVIRIO.SDK.PrinterDevice
                 // The native buffer is valid only during this call, so it is copied into a managed
                 // array before handlers run.
                 Layouts.DataBlock param = (Layouts.DataBlock)Marshal.PtrToStructure(lparam, typeof(Layouts.DataBlock));
-                byte[]                                  buffer;
+                byte[] buffer;
 
                 // A size of zero or below gives an empty array rather than a copy; for example,
                 // size 12 copies 12 bytes from param.Handle.
